@@ -33,6 +33,6 @@ public class Bahasa : MonoBehaviour {
 	}
 	
 	void LoadMain() {
-		Application.LoadLevel ("menu");
+		Application.LoadLevel ("Mainmenu");
 	}
 }

@@ -172,6 +172,9 @@ public class GameManager : MonoBehaviour
 
 	private IEnumerator CompleteAll()
 	{
+		// Only one pair of lists is filled in a round, the sprites or the words.
+		totalCorrectScore = correctList.Count + correctSpriteList.Count;
+		totalWrongScore = wrongList.Count + wrongSpriteList.Count;
 		yield return new WaitForSeconds(2f);
 
         SceneManager.LoadScene("Score");
@@ -232,12 +235,12 @@ public class GameManager : MonoBehaviour
           	temp = NewNumber(spriteList.Length-1);
           	mainImage.gameObject.SetActive(true);
           	
-            mainImage.sprite = spriteList[ temp ];
+            if ( temp != -1 ) { mainImage.sprite = spriteList[ temp ]; }
           }
           else
           {
           	temp = NewNumber(wordList.Count-1);
-          	mainText.text = "" + wordList[ temp ];
+          	if ( temp != -1 ) { mainText.text = "" + wordList[ temp ]; }
           }
             used = temp;
         }

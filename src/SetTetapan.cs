@@ -18,7 +18,7 @@ public class SetTetapan : MonoBehaviour {
     /// </summary>
     public static int soundToggleID = 0;
     /// <summary>
-    /// 0, 1 and 2 pick round lengths of 60, 80 and 100 seconds.
+    /// 0, 1 and 2 pick round lengths of 60, 90 and 120 seconds.
     /// </summary>
     public static int timeToggleID = 0;
 
@@ -102,31 +102,25 @@ public class SetTetapan : MonoBehaviour {
             
         }
 
-        /// <summary>
-        /// The toggle is named after 90, but it sets 80 seconds.
-        /// </summary>
         public void sembilan1()
         {
             if (sembilan.isOn == true)
             {
                 enam.isOn = false;
                 duabelas.isOn = false;
-                masa = 80.0f;
+                masa = 90.0f;
 				timeToggleID = 1;
 			}
             
         }
 
-        /// <summary>
-        /// The toggle is named after 120, but it sets 100 seconds.
-        /// </summary>
         public void duabelas1()
         {
             if (duabelas.isOn == true)
             {
                 enam.isOn = false;
                 sembilan.isOn = false;
-                masa = 100.0f;
+                masa = 120.0f;
 				timeToggleID = 2;
 			}
             

@@ -11,8 +11,7 @@ public class TestRandom : MonoBehaviour {
 
 	public static ArrayList a = new ArrayList() { "ha'ha", "he'he", "huh'u", "hihi", "hoho" };
 	/// <summary>
-	/// Static, so drawn indices carry over to later instances in the same session while countAll
-	/// starts again at zero.
+	/// Static, so Start clears it; otherwise earlier visits' indices stay drawn.
 	/// </summary>
 	private static ArrayList randList = new ArrayList (); 
 	private TimeManager timeM;
@@ -28,6 +27,7 @@ public class TestRandom : MonoBehaviour {
 	void Start () 
 	{
 		timeM = GameObject.Find ("TimeText").GetComponent<TimeManager>();
+		randList.Clear ();
 		StartCoroutine(StartUp(3.0f));
 		// Runs before StartUp's first wait ends, so the 15 second limit is set before the timer is
 		// enabled.

@@ -10,7 +10,7 @@ public class backPlayer : MonoBehaviour {
 	void Update () {
 		// Escape is the Android back button here; it returns to the player scene.
 		if (Input.GetKeyUp (KeyCode.Escape)) {
-			Application.LoadLevel("pemain");
+			Application.LoadLevel("Player");
 		}
 	}
 }
