@@ -21,6 +21,7 @@ public static class Scenes
         GameObject cam = new GameObject("Main Camera", typeof(Camera));
         cam.AddComponent<ControllingCameraAspectScript>();
         int index = Array.IndexOf(Build, scene);
+        // The test scenes (12, 19, 20) have no analytics.
         if (index != 12 && index < 19)
         {
             GameObject analytics = new GameObject("GoogleAnalytics", typeof(GoogleAnalyticsV3));

@@ -49,7 +49,10 @@ namespace UnityEngine
             LoadNow(scenes[0]);
         }
 
-        /// <summary>Loads a scene at once, as when it is played on its own.</summary>
+        /// <summary>
+        /// Loads a scene at once, as when it is played on its own. As after a Unity scene load, Awake
+        /// runs once the whole scene is built, so the fields that the builder set are there.
+        /// </summary>
         public static void LoadNow(string name)
         {
             foreach (GameObject go in objects.ToArray())
