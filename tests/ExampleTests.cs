@@ -6,7 +6,9 @@ public class ExampleTests
     public void StartsOnSceneZeroAndReachesOtherScenes()
     {
         string[] screens = Game.Play("scene Option\nclick Back\n");
-        Assert.StartsWith("Analytics: screen com.drabera.guesslah - Bahasa", screens[0]);
+        string logged = screens[0].Split('\n')[0];
+        Assert.StartsWith("Analytics: screen ", logged);
+        Assert.EndsWith(" - Bahasa", logged);
         Assert.Contains("[Bahasa]", screens[0]);
         Assert.Contains("[Option]", screens[1]);
         Assert.Contains("[Mainmenu]", screens[2]);

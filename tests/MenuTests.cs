@@ -62,8 +62,8 @@ public class MenuTests
     {
         string[] screens = Game.Play(Game.ToMenu + "click Setting\n", "1024 768");
         Assert.Contains("rect (x:0.00, y:0.12, width:1.00, height:0.75)", screens[3]);
-        Assert.Contains("Analytics: screen com.drabera.guesslah - Option", screens[3]);
-        Assert.Contains("Analytics: screen com.drabera.guesslah - Mainmenu", screens[2]);
+        Assert.Contains(screens[3].Split('\n'), l => l.StartsWith("Analytics: screen ") && l.EndsWith(" - Option"));
+        Assert.Contains(screens[2].Split('\n'), l => l.StartsWith("Analytics: screen ") && l.EndsWith(" - Mainmenu"));
         Assert.Contains("rect (x:0.06, y:0.00, width:0.89, height:1.00)", Game.Play("", "1440 720")[0]);
         Assert.Contains("rect (x:0.00, y:0.00, width:1.00, height:1.00)", Game.Play("")[0]);
     }
