@@ -5,7 +5,7 @@ using Xunit;
 
 public class CustomWordTests
 {
-    const string ToList = "click Melayu\nwait 0.6\nclick Play\nclick 1\nclick Custom\n";
+    static readonly string ToList = Game.ToCategories(1) + "click Custom\n";
 
     [Fact]
     public void OwnWordsAreKeptAfterARestartAndGoneAfterAConfirmedReset()
