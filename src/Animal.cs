@@ -170,8 +170,8 @@ public class Animal : MonoBehaviour {
 				Touch touch = Input.GetTouch(0);
 				// Touch on the left half marks guessed, right half passed. The tilt test here
 				// reads dir.z from the last frame without touch.
-				correct = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x < Screen.width/2 && canTap) || (dir.z <= -0.7 && canTap == by) ? true : false;
-				pass = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x > Screen.width/2 && canTap) || (dir.z >= 0.7 && canTap == by) ? true : false;
+				correct = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x < Screen.width/2 && canTap) || (dir.z >= 0.7 && canTap == by) ? true : false;
+				pass = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x > Screen.width/2 && canTap) || (dir.z <= -0.7 && canTap == by) ? true : false;
 		    } else {
 				// Without touch, tilting one way past 0.6 marks guessed and the other way past
 				// -0.9 marks passed; the thresholds differ from the touch branch.
@@ -209,9 +209,10 @@ public class Animal : MonoBehaviour {
 					timeM.enabled = false;
 				}
 			}
-		} else if (timeU == true) {
+		} else if (timeU == true && timeM.enabled) {
 			Handheld.Vibrate();
 			timeM.enabled = false;
+			StopAllCoroutines();
 			StartCoroutine(GoingToScore());
 		}
 	}
@@ -224,7 +225,7 @@ public class Animal : MonoBehaviour {
 		yield return new WaitForSeconds (2f);
 		// Adds the word on screen when time ran out, unless it was just recorded, so the score
 		// shows it as passed once.
-		if(salah.Count == 0 || (salah.Count > 0 && salah[salah.Count - 1] != mly[simpan])) {
+		if(canTap && (salah.Count == 0 || (salah.Count > 0 && salah[salah.Count - 1] != mly[simpan]))) {
 			salah.Add(mly[simpan]);
 		}
 		Application.LoadLevel(13);

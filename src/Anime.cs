@@ -175,8 +175,8 @@ public class Anime : MonoBehaviour {
 					Touch touch = Input.GetTouch(0);
 					// Left half of the screen marks guessed, right half passed; tilt uses dir.z
 					// saved on an earlier frame without touch.
-					correct = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x < Screen.width / 2 && canTap) || (dir.z <= -0.7 && canTap == by) ? true : false;
-					pass = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x > Screen.width / 2 && canTap) || (dir.z >= 0.7 && canTap == by) ? true : false;
+					correct = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x < Screen.width / 2 && canTap) || (dir.z >= 0.7 && canTap == by) ? true : false;
+					pass = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x > Screen.width / 2 && canTap) || (dir.z <= -0.7 && canTap == by) ? true : false;
 				} else {
 					// Forward and back tilt thresholds are not symmetric: 0.6 for guessed, -0.9
 					// for passed.
@@ -213,9 +213,10 @@ public class Anime : MonoBehaviour {
 					timeM.enabled = false;
                 }
 			}
-		} else if (timeU == true) {
+		} else if (timeU == true && timeM.enabled) {
 			Handheld.Vibrate();
 			timeM.enabled = false;
+			StopAllCoroutines();
 			StartCoroutine(GoingToScore());
 		}
     }
@@ -227,7 +228,7 @@ public class Anime : MonoBehaviour {
         renderer.enabled = false;
 		yield return new WaitForSeconds (2f);
 		// Records the word showing at timeout as passed unless it was already the last one added.
-		if (salah.Count == 0 || (salah.Count > 0 && salah [salah.Count - 1] != mly [simpan])) {
+		if (canTap && (salah.Count == 0 || (salah.Count > 0 && salah [salah.Count - 1] != mly [simpan]))) {
 			salah.Add (mly [simpan]);
 		}
 		Application.LoadLevel (13);

@@ -213,8 +213,7 @@ public class Barang : MonoBehaviour {
 
     void Update()
     {
-        // With time at zero or less, the else branch below starts GoingToScore on every frame
-        // until the scene changes.
+        // With time at zero or less, the else branch below starts GoingToScore once.
         if (TimeManager.getTime() > 0) {
             timeU = false;
         }
@@ -228,10 +227,9 @@ public class Barang : MonoBehaviour {
                 Touch touch = Input.GetTouch(0);
                 // While touching, a single tap on the left half marks correct and on the right
                 // half passes. dir.z keeps the last tilt read without touch, so a held tilt still
-                // counts. Note the tilt thresholds here are mirrored from the no-touch branch
-                // below.
-                correct = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x < Screen.width / 2 && canTap == true) || (dir.z <= -0.7 && canTap == true);
-                pass = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x > Screen.width / 2 && canTap == true) || (dir.z >= 0.7 && canTap == true);
+                // counts. The tilt thresholds here differ from the no-touch branch below.
+                correct = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x < Screen.width / 2 && canTap == true) || (dir.z >= 0.7 && canTap == true);
+                pass = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x > Screen.width / 2 && canTap == true) || (dir.z <= -0.7 && canTap == true);
             }
             else {
                 // Without touch, tilting the face down (z <= -0.9) passes and face up (z >= 0.6)
@@ -281,9 +279,10 @@ public class Barang : MonoBehaviour {
             }
         }
 
-        else {
+        else if (timeM.enabled) {
             Handheld.Vibrate();
             timeM.enabled = false;
+            StopAllCoroutines();
             StartCoroutine(GoingToScore());
         }
     }
@@ -297,7 +296,7 @@ public class Barang : MonoBehaviour {
         yield return new WaitForSeconds(2);
         // Adds the item on screen when time ran out to the passed list, unless the last passed
         // entry is that same item, so it is not listed twice.
-        if (salah.Count == 0 || (salah.Count > 0 && salah[salah.Count - 1] != mly[simpan]))
+        if (canTap && (salah.Count == 0 || (salah.Count > 0 && salah[salah.Count - 1] != mly[simpan])))
             salah.Add(mly[simpan]);
 
         // Scene 13 is the score screen, loaded by build index.

@@ -181,8 +181,8 @@ public class Campur : MonoBehaviour {
 		RandomCategory.salah.Clear();
 	}
 	/// <summary>
-	/// Update starts this every frame once time is up. The last-entry check keeps the item left on
-	/// screen from being added to salah more than once.
+	/// Update starts this once, when time is up. The canTap and last-entry checks keep an item
+	/// already answered from being added to salah again.
 	/// </summary>
 	private IEnumerator GoingToScore () {
 		gameObject.GetComponent<Text> ().text = "Masa Tamat!";
@@ -190,7 +190,7 @@ public class Campur : MonoBehaviour {
 		SpriteRenderer renderer = go.GetComponent<SpriteRenderer> ();
 		renderer.enabled = false;
 		yield return new WaitForSeconds (2.0f);
-		if (salah.Count == 0 || (salah.Count > 0 && salah[salah.Count-1] != mly[simpan])) {
+		if (canTap && (salah.Count == 0 || (salah.Count > 0 && salah[salah.Count-1] != mly[simpan]))) {
 			salah.Add (mly [simpan]);
 		}
 		Application.LoadLevel(13);
@@ -363,8 +363,8 @@ public class Campur : MonoBehaviour {
 
 				// A tap on the left half counts as correct and a tap on the right half as pass. A
 				// tap exactly on the midline counts as neither.
-				correct = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x < Screen.width / 2 && canTap) || (dir.z <= -0.7 && canTap == trueB);
-				pass = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x > Screen.width / 2 && canTap) || (dir.z >= 0.7 && canTap == trueB);
+				correct = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x < Screen.width / 2 && canTap) || (dir.z >= 0.7 && canTap == trueB);
+				pass = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x > Screen.width / 2 && canTap) || (dir.z <= -0.7 && canTap == trueB);
 			} else {
 				// Face-up tilt (z >= 0.6) means correct and face-down tilt (z <= -0.9) means pass.
 				// The thresholds differ, so it takes a larger tilt to pass.
@@ -411,12 +411,13 @@ public class Campur : MonoBehaviour {
 					timeM.enabled = false;
 				}
 			}
-		} else {
+		} else if (timeM.enabled) {
 		
 
-			// Runs every frame once time reaches zero.
+			// Runs once, on the frame that time reaches zero, and stops the feedback coroutine.
 			Handheld.Vibrate ();
 			timeM.enabled = false;
+			StopAllCoroutines ();
 			StartCoroutine (GoingToScore ());
 		}
 	}

@@ -142,8 +142,8 @@ public class Cultural : MonoBehaviour {
 		RandomCategory.salah.Clear();
 	}
 	/// <summary>
-	/// Update starts this every frame after time is up. The last-entry check stops the on-screen
-	/// item from being recorded twice.
+	/// Update starts this once, when time is up. The canTap and last-entry checks stop an item
+	/// already answered from being recorded twice.
 	/// </summary>
 	private IEnumerator GoingToScore () {
 		gameObject.GetComponent<Text> ().text = "Masa Tamat!";
@@ -151,7 +151,7 @@ public class Cultural : MonoBehaviour {
 		SpriteRenderer renderer = go.GetComponent<SpriteRenderer> ();
 		renderer.enabled = false;
 		yield return new WaitForSeconds (2.0f);
-		if (salah.Count == 0 || (salah.Count > 0 && salah[salah.Count-1] != mly[simpan])) {
+		if (canTap && (salah.Count == 0 || (salah.Count > 0 && salah[salah.Count-1] != mly[simpan]))) {
 			salah.Add (mly [simpan]);
 		}
 		Application.LoadLevel(13);
@@ -304,8 +304,8 @@ public class Cultural : MonoBehaviour {
 			if (Input.touchCount > 0) {
 				Touch touch = Input.GetTouch (0);
 				
-				correct = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x < Screen.width / 2 && canTap) || (dir.z <= -0.7 && canTap == trueB);
-				pass = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x > Screen.width / 2 && canTap) || (dir.z >= 0.7 && canTap == trueB);
+				correct = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x < Screen.width / 2 && canTap) || (dir.z >= 0.7 && canTap == trueB);
+				pass = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x > Screen.width / 2 && canTap) || (dir.z <= -0.7 && canTap == trueB);
 			} else {
 				dir.z = Input.acceleration.z;
 				pass = (dir.z <= -0.9) && (canTap == trueB);
@@ -348,12 +348,13 @@ public class Cultural : MonoBehaviour {
 					timeM.enabled = false;
 				}
 			}
-		} else {
+		} else if (timeM.enabled) {
 			
 			
-			// Repeats every frame after time reaches zero.
+			// Runs once, on the frame that time reaches zero, and stops the feedback coroutine.
 			Handheld.Vibrate ();
 			timeM.enabled = false;
+			StopAllCoroutines ();
 			StartCoroutine (GoingToScore ());
 		}
 	}

@@ -127,13 +127,14 @@ public class Food : MonoBehaviour {
 				}
 			}
 		}
-		else
+		else if (timeM.enabled)
 		{
-			// Runs every frame while time is zero, so vibration and the score coroutine repeat
-			// until the scene changes.
+			// Runs once, on the frame that time reaches zero; the feedback coroutine is stopped so it
+			// draws no item after the time-out.
 			Handheld.Vibrate();
 			timeM.enabled = false;
 			
+			StopAllCoroutines();
 			StartCoroutine(GoingToScore());
 		}
 
@@ -151,7 +152,7 @@ public class Food : MonoBehaviour {
 		
 		// Adds the item that was on screen when time ran out to the passed list, unless it was
 		// already the last item added.
-		if(!(Food.salah.Count>0 && Food.salah[Food.salah.Count-1] == Food.mly[simpan]))
+		if(canTap && !(Food.salah.Count>0 && Food.salah[Food.salah.Count-1] == Food.mly[simpan]))
 		{
 			Food.salah.Add(Food.mly[simpan]);
 		}

@@ -79,8 +79,8 @@ public class GameManager : MonoBehaviour
 				 // Left half of the screen marks guessed and right half marks passed. dir keeps
 				 // its last reading while a finger is down. canTap stops input during the
 				 // one-second feedback.
-				 correct = ( t.phase == TouchPhase.Ended && t.tapCount == 1 && t.position.x < Screen.width/2 && canTap ) || ( dir.z <= -0.7 && canTap == true );
-				 pass = (t.phase == TouchPhase.Ended && t.tapCount == 1 && t.position.x > Screen.width/2 && canTap ) || ( dir.z >= 0.7 && canTap == true );
+				 correct = ( t.phase == TouchPhase.Ended && t.tapCount == 1 && t.position.x < Screen.width/2 && canTap ) || ( dir.z >= 0.7 && canTap == true );
+				 pass = (t.phase == TouchPhase.Ended && t.tapCount == 1 && t.position.x > Screen.width/2 && canTap ) || ( dir.z <= -0.7 && canTap == true );
 		  }
 		  else 
 		  {
@@ -138,9 +138,10 @@ public class GameManager : MonoBehaviour
 
 	      }
 	  } 
-      else 
+      else if( timeM.enabled )
       {
         timeM.enabled = false;
+      	StopAllCoroutines();
       	StartCoroutine( GoingToScore() );
       }
 	}

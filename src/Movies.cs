@@ -141,9 +141,10 @@ public class Movies : MonoBehaviour {
                 }
             }
         }
-        else {
+        else if (timeM.enabled) {
             Handheld.Vibrate();
             timeM.enabled = false;
+            StopAllCoroutines();
             StartCoroutine(GoingToScore());
         }
     }
@@ -155,7 +156,7 @@ public class Movies : MonoBehaviour {
         yield return new WaitForSeconds(2.0f);
         // On time out the title on screen counts as passed, unless it is already the last entry.
         // The check compares references, which match here because both sides come from mly.
-        if (salah.Count == 0 || (salah.Count > 0 && salah[salah.Count-1] != mly[simpan])) {
+        if (canTap && (salah.Count == 0 || (salah.Count > 0 && salah[salah.Count-1] != mly[simpan]))) {
             salah.Add(mly[simpan]);
         }
         // betul and salah are static, so they outlast the scene change to build index 13.

@@ -95,8 +95,7 @@ public class SaveWord : MonoBehaviour
     {
         for (int k = 0; k < words.Length; k++)
         {
-            // An all-zero quaternion is passed as the rotation here.
-            GameObject obj = Instantiate(buttonWord, Vector3.zero, new Quaternion(0.0f, 0.0f, 0.0f, 0.0f));
+            GameObject obj = Instantiate(buttonWord, Vector3.zero, Quaternion.identity);
             obj.transform.SetParent(buttonWordParent.transform);
 
             GameObject temp = obj.transform.Find("TextWord").gameObject;

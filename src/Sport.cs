@@ -148,12 +148,12 @@ public class Sport : MonoBehaviour {
 
                 // dir.z keeps the last value from a frame with no touch, so a tilt can still count
                 // while a finger is down.
-                if (((touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x < Screen.width / 2 && canTap == true) || (dir.z <= -0.7 && canTap == t)))
+                if (((touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x < Screen.width / 2 && canTap == true) || (dir.z >= 0.7 && canTap == t)))
                     correct = true;
                 else
                     correct = false;
 
-                if (((touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x > Screen.width / 2 && canTap == true)) || (dir.z >= 0.7 && canTap == t))
+                if (((touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x > Screen.width / 2 && canTap == true)) || (dir.z <= -0.7 && canTap == t))
                     pass = true;
                 else
                     pass = false;
@@ -212,12 +212,13 @@ public class Sport : MonoBehaviour {
             }
         }
 
-        else
+        else if (timeM.enabled)
         {
-            // Runs every frame once time is up, so it vibrates and starts GoingToScore again each
-            // frame until the scene changes.
+            // Runs once, on the frame that time is up; the feedback coroutine is stopped so it draws
+            // no word after the time-out.
             Handheld.Vibrate();
             timeM.enabled = false;
+            StopAllCoroutines();
             StartCoroutine(GoingToScore());
         }
 	}
@@ -231,7 +232,7 @@ public class Sport : MonoBehaviour {
 
         yield return new WaitForSeconds(2f);
         // The word still on screen is counted as passed, unless it was just added.
-        if (salah.Count == 0 || (salah.Count > 0 && salah[salah.Count - 1] != mly[simpan]))
+        if (canTap && (salah.Count == 0 || (salah.Count > 0 && salah[salah.Count - 1] != mly[simpan])))
             salah.Add(mly[simpan]);
         // Build index 13 is taken to be the score scene.
         Application.LoadLevel(13);

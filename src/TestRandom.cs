@@ -18,6 +18,7 @@ public class TestRandom : MonoBehaviour {
 	private bool timeU = true;
 	private bool correct;
 	private bool pass;
+	private bool canTap = true;
 	private int firstInd;
 	private int temp;
 	private int countCorr=0;
@@ -40,8 +41,8 @@ public class TestRandom : MonoBehaviour {
 		if (timeM.enabled == true) {
 			// Input is read only while the timer is enabled, so presses during the intro countdown
 			// are ignored.
-			correct = Input.GetButtonDown ("Fire1");
-			pass = Input.GetButtonDown ("Fire2");
+			correct = Input.GetButtonDown ("Fire1") && canTap;
+			pass = Input.GetButtonDown ("Fire2") && canTap;
 		}
 		if (TimeManager.getTime() > 0) {
 			timeU = false;
@@ -79,7 +80,9 @@ public class TestRandom : MonoBehaviour {
 	IEnumerator Correct(){
 		countCorr++;
 		this.gameObject.GetComponent<TextMesh> ().text = "Correct!";
+		canTap = false;
 		yield return new WaitForSeconds (1);
+		canTap = true;
 		temp = NewNumber (a.Count-1);
 		if (temp != -1) {
 			this.gameObject.GetComponent<TextMesh> ().text = string.Empty + a [temp];
@@ -92,7 +95,9 @@ public class TestRandom : MonoBehaviour {
 
 	IEnumerator Pass(){
 		this.gameObject.GetComponent<TextMesh> ().text = "Pass";
+		canTap = false;
 		yield return new WaitForSeconds (1);
+		canTap = true;
 		temp = NewNumber (a.Count-1);
 		if (temp != -1) {
 			this.gameObject.GetComponent<TextMesh> ().text = string.Empty + a [temp];

@@ -104,8 +104,8 @@ public class Traditional : MonoBehaviour {
 				bool tapped = touch.phase == TouchPhase.Ended && touch.tapCount == 1 && canTap;
 				// Tapping the left half counts as correct and the right half as pass. Tilt also
 				// counts while a touch is held.
-				correct = (tapped && touch.position.x < Screen.width / 2) || (dir.z <= -0.7 && canTap == ya);
-				pass = (tapped && touch.position.x > Screen.width / 2) || (dir.z >= 0.7 && canTap == ya);
+				correct = (tapped && touch.position.x < Screen.width / 2) || (dir.z >= 0.7 && canTap == ya);
+				pass = (tapped && touch.position.x > Screen.width / 2) || (dir.z <= -0.7 && canTap == ya);
 			} else {
 				// With no touch, tilt alone decides. The correct and pass thresholds here differ
 				// from the ones used while touching.
@@ -147,10 +147,11 @@ public class Traditional : MonoBehaviour {
 				}
 
 			}
-		} else {
-			// The time-out branch runs on every frame once time reaches zero.
+		} else if (timeM.enabled) {
+			// The time-out branch runs once, on the frame that time reaches zero.
 			Handheld.Vibrate ();
 			timeM.enabled = false;
+			StopAllCoroutines ();
 			StartCoroutine(GoingToScore());
 		}
 	}
@@ -161,9 +162,9 @@ public class Traditional : MonoBehaviour {
 		renderer.enabled = false;
 		yield return new WaitForSeconds (2);
 		// Records the name still on screen as passed unless it is already the last entry in salah.
-		if (salah.Count == 0) {
+		if (canTap && salah.Count == 0) {
 			salah.Add (mly [simpan]);
-		} else if (salah.Count > 0) {
+		} else if (canTap && salah.Count > 0) {
 			if (salah [salah.Count-1] != mly [simpan]) {
 				salah.Add (mly [simpan]);
 			}

@@ -34,28 +34,30 @@ public class RoundTests
     [Fact]
     public void ARoundTimesOutWithItsItemsRecordedAsBetulAndPas()
     {
-        string[] s = Game.Play(Game.ToCategories(1) + "click Animal\nwait 7\ntap left\nwait 1.1\ntap right\nwait 1.1\nwait 57.5\nwait 2\n");
-        string first = Game.Text(s[6], "MainText"), second = Game.Text(s[8], "MainText");
+        string[] s = Game.Play(Game.ToCategories(1) + "click Animal\nwait 7\ntap left\nwait 1.1\ntap right\nwait 1.1\nwait 56.1\ntap left\nwait 1.2\nwait 2\n");
+        string first = Game.Text(s[6], "MainText"), second = Game.Text(s[8], "MainText"), third = Game.Text(s[11], "MainText");
         Assert.Equal("Betul", Game.Text(s[7], "MainText"));
         Assert.Contains("sound CorrectSound", s[7]);
         Assert.Equal("Pas", Game.Text(s[9], "MainText"));
         Assert.Contains("sound PassSound", s[9]);
-        Assert.Equal("Masa Tamat!", Game.Text(s[11], "MainText"));
+        Assert.Equal("Betul", Game.Text(s[12], "MainText"));
+        Assert.Equal("Masa Tamat!", Game.Text(s[13], "MainText"));
         Assert.Single(s, screen => screen.Contains("sound 10SecCountdown"));
-        Assert.Contains("[Score]", s[12]);
-        Assert.Equal("1", Game.Text(s[12], "MainScore"));
-        Assert.Equal("\n" + first, Game.Text(s[12], "TextCorrect"));
-        Assert.Equal("\n" + second, Game.Text(s[12], "TextWrong"));
+        Assert.Contains("[Score]", s[14]);
+        Assert.Equal("2", Game.Text(s[14], "MainScore"));
+        Assert.Equal("\n" + first + "\n" + third, Game.Text(s[14], "TextCorrect"));
+        Assert.Equal("\n" + second, Game.Text(s[14], "TextWrong"));
     }
 
     [Fact]
     public void ATapOrATiltCountsOnceDuringTheFeedback()
     {
-        string[] s = Game.Play(Game.ToCategories(1) + "click Sport\nwait 7\ntilt 0.8\ntap right\nwait 0.5\ntilt 0\nwait 0.6\ntap right\ntap left\ntilt -0.95\ntilt 0\nwait 1.1\nwait 62\n");
+        string[] s = Game.Play(Game.ToCategories(1) + "click Sport\nwait 7\ntilt 0.8\ntap right\nwait 0.5\ntilt 0\nwait 0.6\ntap right\ntap left\ntilt -0.95\ntilt 0\nwait 1.1\ntilt -0.8\ntap right\nwait 1.1\nwait 62\n");
         Assert.Equal(1, s.Count(screen => screen.Contains("sound CorrectSound")));
-        Assert.Equal(1, s.Count(screen => screen.Contains("sound PassSound")));
+        Assert.Equal(2, s.Count(screen => screen.Contains("sound PassSound")));
+        Assert.Equal("Pas", Game.Text(s[18], "MainText"));
         Assert.Equal("1", Game.Text(s.Last(), "MainScore"));
-        Assert.Single(Game.Text(s.Last(), "TextWrong").Split('\n').Skip(1));
+        Assert.Equal(2, Game.Text(s.Last(), "TextWrong").Split('\n').Skip(1).Count());
     }
 
     [Fact]

@@ -12,16 +12,17 @@ public class SceneTests
             ("Animal", Animal.mly), ("Anime", Anime.mly), ("Cultural", Cultural.mly), ("Sport", Sport.mly), ("Food", Food.mly),
             ("Traditional", Traditional.mly), ("Campur", Campur.mly), ("Movies", Movies.mly), ("Barang", Barang.mly),
         };
-        string[] s = Game.Play(Game.ToMenu + string.Concat(scenes.Select(c => "scene " + c.name + "\nwait 7\ntap left\nwait 1.1\nwait 62\n")));
+        string[] s = Game.Play(Game.ToMenu + string.Concat(scenes.Select(c => "scene " + c.name + "\nwait 65.3\ntilt -0.8\ntap right\nwait 1.2\nwait 1.5\n")));
         for (int i = 0; i < scenes.Length; i++)
         {
             string item = scenes[i].name == "Campur"
-                ? s[4 + 5 * i].Split('\n').Single(l => l.StartsWith("  GameObject: sprite ")).Substring(21)
-                : Game.Text(s[4 + 5 * i], scenes[i].name);
+                ? s[4 + 6 * i].Split('\n').Single(l => l.StartsWith("  GameObject: sprite ")).Substring(21)
+                : Game.Text(s[4 + 6 * i], scenes[i].name);
             Assert.True(Game.Holds(scenes[i].list, item), scenes[i].name);
-            Assert.Equal("Betul", Game.Text(s[5 + 5 * i], scenes[i].name));
-            Assert.Contains("vibrate", s[7 + 5 * i]);
-            Assert.Contains("[Score]", s[7 + 5 * i]);
+            Assert.Equal("Pas", Game.Text(s[6 + 6 * i], scenes[i].name));
+            Assert.Equal("Masa Tamat!", Game.Text(s[7 + 6 * i], scenes[i].name));
+            Assert.Contains("\nvibrate\n", s[7 + 6 * i]);
+            Assert.Contains("[Score]", s[8 + 6 * i]);
         }
     }
 

@@ -138,6 +138,8 @@ namespace UnityEngine
             Advance(r);
         }
 
+        internal static void StopRoutines(MonoBehaviour owner) { routines.RemoveAll(r => r.owner == owner); }
+
         private static void Advance(Routine r)
         {
             bool more;

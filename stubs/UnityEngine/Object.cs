@@ -172,6 +172,7 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         public void StartCoroutine(IEnumerator routine) { Host.StartRoutine(this, routine); }
+        public void StopAllCoroutines() { Host.StopRoutines(this); }
         public void Invoke(string methodName, float time) { Host.invokes.Add(new Host.Call(this, methodName, Host.time + time)); }
     }
 
