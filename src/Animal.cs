@@ -158,7 +158,6 @@ public class Animal : MonoBehaviour {
 	}
 	
 	void Update () {
-		bool by = true;
 		if(TimeManager.getTime() > 0) {
 			timeU = false;
 		} else {
@@ -170,14 +169,14 @@ public class Animal : MonoBehaviour {
 				Touch touch = Input.GetTouch(0);
 				// Touch on the left half marks guessed, right half passed. The tilt test here
 				// reads dir.z from the last frame without touch.
-				correct = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x < Screen.width/2 && canTap) || (dir.z >= 0.7 && canTap == by) ? true : false;
-				pass = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x > Screen.width/2 && canTap) || (dir.z <= -0.7 && canTap == by) ? true : false;
+				correct = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x < Screen.width/2 && canTap) || (dir.z >= 0.7 && canTap == true);
+				pass = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x > Screen.width/2 && canTap) || (dir.z <= -0.7 && canTap == true);
 		    } else {
 				// Without touch, tilting one way past 0.6 marks guessed and the other way past
 				// -0.9 marks passed; the thresholds differ from the touch branch.
 				dir.z = Input.acceleration.z;
-				pass = dir.z <= -0.9 && canTap == by;
-				correct = dir.z >= 0.6 && canTap == by;
+				pass = dir.z <= -0.9 && canTap == true;
+				correct = dir.z >= 0.6 && canTap == true;
 			}
 		}
 

@@ -163,7 +163,6 @@ public class Anime : MonoBehaviour {
     }
 
     void Update() {
-		bool by = true;
 		if(TimeManager.getTime() > 0) {
 			timeU = false;
 		} else {
@@ -175,14 +174,14 @@ public class Anime : MonoBehaviour {
 					Touch touch = Input.GetTouch(0);
 					// Left half of the screen marks guessed, right half passed; tilt uses dir.z
 					// saved on an earlier frame without touch.
-					correct = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x < Screen.width / 2 && canTap) || (dir.z >= 0.7 && canTap == by) ? true : false;
-					pass = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x > Screen.width / 2 && canTap) || (dir.z <= -0.7 && canTap == by) ? true : false;
+					correct = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x < Screen.width / 2 && canTap) || (dir.z >= 0.7 && canTap == true);
+					pass = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x > Screen.width / 2 && canTap) || (dir.z <= -0.7 && canTap == true);
 				} else {
 					// Forward and back tilt thresholds are not symmetric: 0.6 for guessed, -0.9
 					// for passed.
 					dir.z = Input.acceleration.z;
-					pass = dir.z <= -0.9 && canTap == by;
-					correct = dir.z >= 0.6 && canTap == by;
+					pass = dir.z <= -0.9 && canTap == true;
+					correct = dir.z >= 0.6 && canTap == true;
 				}
 		}
 

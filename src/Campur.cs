@@ -346,7 +346,6 @@ public class Campur : MonoBehaviour {
 	}
 	void Update () {
 
-		bool trueB = true;
 
 		if (TimeManager.getTime () > 0) {
 			timeU = false;
@@ -363,14 +362,14 @@ public class Campur : MonoBehaviour {
 
 				// A tap on the left half counts as correct and a tap on the right half as pass. A
 				// tap exactly on the midline counts as neither.
-				correct = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x < Screen.width / 2 && canTap) || (dir.z >= 0.7 && canTap == trueB);
-				pass = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x > Screen.width / 2 && canTap) || (dir.z <= -0.7 && canTap == trueB);
+				correct = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x < Screen.width / 2 && canTap) || (dir.z >= 0.7 && canTap == true);
+				pass = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x > Screen.width / 2 && canTap) || (dir.z <= -0.7 && canTap == true);
 			} else {
 				// Face-up tilt (z >= 0.6) means correct and face-down tilt (z <= -0.9) means pass.
 				// The thresholds differ, so it takes a larger tilt to pass.
 				dir.z = Input.acceleration.z;
-				pass = (dir.z <= -0.9) && (canTap == trueB);
-				correct = (dir.z >= 0.6) && (canTap == trueB);
+				pass = (dir.z <= -0.9) && (canTap == true);
+				correct = (dir.z >= 0.6) && (canTap == true);
 			}
 		}
 

@@ -289,7 +289,6 @@ public class Cultural : MonoBehaviour {
 	}
 	void Update () {
 		
-		bool trueB = true;
 		
 		if (TimeManager.getTime () > 0) {
 			timeU = false;
@@ -304,12 +303,12 @@ public class Cultural : MonoBehaviour {
 			if (Input.touchCount > 0) {
 				Touch touch = Input.GetTouch (0);
 				
-				correct = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x < Screen.width / 2 && canTap) || (dir.z >= 0.7 && canTap == trueB);
-				pass = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x > Screen.width / 2 && canTap) || (dir.z <= -0.7 && canTap == trueB);
+				correct = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x < Screen.width / 2 && canTap) || (dir.z >= 0.7 && canTap == true);
+				pass = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x > Screen.width / 2 && canTap) || (dir.z <= -0.7 && canTap == true);
 			} else {
 				dir.z = Input.acceleration.z;
-				pass = (dir.z <= -0.9) && (canTap == trueB);
-				correct = (dir.z >= 0.6) && (canTap == trueB);
+				pass = (dir.z <= -0.9) && (canTap == true);
+				correct = (dir.z >= 0.6) && (canTap == true);
 			}
 		}
 		

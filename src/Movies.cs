@@ -81,7 +81,6 @@ public class Movies : MonoBehaviour {
     }
 
     private void Update () {
-        bool tru = true;
         if (TimeManager.getTime() > 0) {
             timeU = false;
         } else {
@@ -94,15 +93,15 @@ public class Movies : MonoBehaviour {
                 // passes it. canTap blocks input during the one-second feedback in Correct and
                 // Pass.
                 correct = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 
-                    && touch.position.x < Screen.width / 2 && canTap == tru);
+                    && touch.position.x < Screen.width / 2 && canTap == true);
                 pass = (touch.phase == TouchPhase.Ended && touch.tapCount == 1 
-                    && touch.position.x > Screen.width / 2 && canTap == tru);
+                    && touch.position.x > Screen.width / 2 && canTap == true);
             } else {
                 // Tilt is read only while nothing touches the screen. Tilting to z <= -0.9 passes
                 // the title and z >= 0.6 marks it correct.
                 dir.z = Input.acceleration.z;
-                pass = dir.z <= -0.9 && canTap == tru;
-                correct = dir.z >= 0.6 && canTap == tru;
+                pass = dir.z <= -0.9 && canTap == true;
+                correct = dir.z >= 0.6 && canTap == true;
             }
         }
 

@@ -132,7 +132,6 @@ public class Sport : MonoBehaviour {
     }
     
     void Update () {
-        bool t = true;
         if (TimeManager.getTime() > 0)
         {
             timeU = false;
@@ -148,12 +147,12 @@ public class Sport : MonoBehaviour {
 
                 // dir.z keeps the last value from a frame with no touch, so a tilt can still count
                 // while a finger is down.
-                if (((touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x < Screen.width / 2 && canTap == true) || (dir.z >= 0.7 && canTap == t)))
+                if (((touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x < Screen.width / 2 && canTap == true) || (dir.z >= 0.7 && canTap == true)))
                     correct = true;
                 else
                     correct = false;
 
-                if (((touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x > Screen.width / 2 && canTap == true)) || (dir.z <= -0.7 && canTap == t))
+                if (((touch.phase == TouchPhase.Ended && touch.tapCount == 1 && touch.position.x > Screen.width / 2 && canTap == true)) || (dir.z <= -0.7 && canTap == true))
                     pass = true;
                 else
                     pass = false;
@@ -163,12 +162,12 @@ public class Sport : MonoBehaviour {
                 // Without a touch, tilting face-down (z <= -0.9) passes and face-up (z >= 0.6)
                 // marks correct.
                 dir.z = Input.acceleration.z;
-                if (dir.z <= -0.9 && canTap == t) // tilt kat depan flat
+                if (dir.z <= -0.9 && canTap == true) // tilt kat depan flat
                     pass = true;
                 else
                     pass = false;
 
-                if (dir.z >= 0.6 && canTap == t)
+                if (dir.z >= 0.6 && canTap == true)
                     correct = true;
                 else
                     correct = false;

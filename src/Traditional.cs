@@ -89,7 +89,6 @@ public class Traditional : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		bool ya = true;
 		if (TimeManager.getTime() > 0) {
 			timeU = false;
 		} else {
@@ -104,14 +103,14 @@ public class Traditional : MonoBehaviour {
 				bool tapped = touch.phase == TouchPhase.Ended && touch.tapCount == 1 && canTap;
 				// Tapping the left half counts as correct and the right half as pass. Tilt also
 				// counts while a touch is held.
-				correct = (tapped && touch.position.x < Screen.width / 2) || (dir.z >= 0.7 && canTap == ya);
-				pass = (tapped && touch.position.x > Screen.width / 2) || (dir.z <= -0.7 && canTap == ya);
+				correct = (tapped && touch.position.x < Screen.width / 2) || (dir.z >= 0.7 && canTap == true);
+				pass = (tapped && touch.position.x > Screen.width / 2) || (dir.z <= -0.7 && canTap == true);
 			} else {
 				// With no touch, tilt alone decides. The correct and pass thresholds here differ
 				// from the ones used while touching.
 				dir.z = Input.acceleration.z;
-				pass = dir.z <= -0.9 && canTap ==ya;
-				correct = dir.z >= 0.6 && canTap ==ya;
+				pass = dir.z <= -0.9 && canTap == true;
+				correct = dir.z >= 0.6 && canTap == true;
 			}
 
 		}
