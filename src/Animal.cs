@@ -127,7 +127,7 @@ public class Animal : MonoBehaviour {
 	
 	void Start() {
 		// Keeps the screen from dimming while the phone is held up during play.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		timeM = GameObject.Find("TimeText").GetComponent<TimeManager>();
 		page = GameObject.Find("page");
 		StartCoroutine(StartUp(1.5f));

@@ -132,7 +132,7 @@ public class Anime : MonoBehaviour {
 	private bool timeU = true;
 
 	void Start() {
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
         timeM = GameObject.Find("TimeText").GetComponent<TimeManager>();
         page = GameObject.Find("page");
 		StartCoroutine(StartUp(1.5f));

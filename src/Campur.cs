@@ -144,7 +144,7 @@ public class Campur : MonoBehaviour {
 	void Start() {
 
 		// -1 is Unity's SleepTimeout.NeverSleep, which keeps the screen on during the countdown.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 		timeM = GameObject.Find("TimeText").GetComponent<TimeManager>();
 		

@@ -107,7 +107,7 @@ public class Cultural : MonoBehaviour {
 	void Start() {
 		
 		// -1 is SleepTimeout.NeverSleep, which keeps the screen awake.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 		timeM = GameObject.Find("TimeText").GetComponent<TimeManager>();
 		
