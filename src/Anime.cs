@@ -301,9 +301,9 @@ public class Anime : MonoBehaviour {
 		}
     }
 
-	IEnumerator StartUp(float aa) {
+	IEnumerator StartUp(float second) {
 		GetComponent<Text>().text = "Anime & Kartun";
-        yield return new WaitForSeconds(aa);
+        yield return new WaitForSeconds(second);
         AudioSource.PlayClipAtPoint(counting, transform.position);
         for (int i = 5; i > 0; i--) {
             GetComponent<Text>().text = "Bersedia" + "\n" + i;

@@ -290,9 +290,9 @@ public class Barang : MonoBehaviour {
     IEnumerator GoingToScore()
     {
         gameObject.GetComponent<Text>().text = "Masa Tamat!";
-        GameObject baju = GameObject.Find("GameObject");
-        SpriteRenderer aa = baju.GetComponent<SpriteRenderer>();
-        aa.enabled = false;
+        GameObject go = GameObject.Find("GameObject");
+        SpriteRenderer renderer = go.GetComponent<SpriteRenderer>();
+        renderer.enabled = false;
         yield return new WaitForSeconds(2);
         // Adds the item on screen when time ran out to the passed list, unless the last passed
         // entry is that same item, so it is not listed twice.
@@ -304,9 +304,9 @@ public class Barang : MonoBehaviour {
     }
     IEnumerator CompleteAll()
     {
-        GameObject baju = GameObject.Find("GameObject");
-        SpriteRenderer aa = baju.GetComponent<SpriteRenderer>();
-        aa.enabled = false;
+        GameObject go = GameObject.Find("GameObject");
+        SpriteRenderer renderer = go.GetComponent<SpriteRenderer>();
+        renderer.enabled = false;
 
         yield return new WaitForSeconds(2);
         Application.LoadLevel(13);
@@ -314,11 +314,11 @@ public class Barang : MonoBehaviour {
     IEnumerator Correct()
     {
         countCorr++;
-        GameObject baju = GameObject.Find("GameObject");
-        SpriteRenderer aa = baju.GetComponent<SpriteRenderer>();
+        GameObject go = GameObject.Find("GameObject");
+        SpriteRenderer renderer = go.GetComponent<SpriteRenderer>();
         Sprite sprite = new Sprite();
 
-        aa.enabled = false;
+        renderer.enabled = false;
         Camera.main.backgroundColor = new Color(0, 0.6392157f, 0.53333336f, 1);
         page.SetActive(false);
         // Blocks input for the one-second feedback so a held tilt does not score the next item
@@ -336,8 +336,8 @@ public class Barang : MonoBehaviour {
         // Picks from indices 0..mly.Count - 1; -1 means every item has been shown.
         temp = NewNumber(mly.Count - 1);
         simpan = temp;
-        aa.enabled = true;
-        aa.sprite = sprite;
+        renderer.enabled = true;
+        renderer.sprite = sprite;
 
         if (temp != -1) {
             // Some entries contain a newline to wrap long names onto two lines.
@@ -352,12 +352,12 @@ public class Barang : MonoBehaviour {
 
     IEnumerator Pass()
     {
-        GameObject baju = GameObject.Find("GameObject");
-        SpriteRenderer aa = baju.GetComponent<SpriteRenderer>();
+        GameObject go = GameObject.Find("GameObject");
+        SpriteRenderer renderer = go.GetComponent<SpriteRenderer>();
         Sprite sprite = new Sprite();
         
 
-        aa.enabled = false;
+        renderer.enabled = false;
         Camera.main.backgroundColor = new Color(0.92941177f, 0.43137255f, 0.42352942f, 1);
         page.SetActive(false);
         canTap = false;
@@ -372,8 +372,8 @@ public class Barang : MonoBehaviour {
         Camera.main.backgroundColor = Color.cyan;
         temp = NewNumber(mly.Count - 1);
         simpan = temp;
-        aa.enabled = true;
-        aa.sprite = sprite;
+        renderer.enabled = true;
+        renderer.sprite = sprite;
 
         if (temp != -1) {
             gameObject.GetComponent<Text>().text = "" + mly[temp];
@@ -385,10 +385,10 @@ public class Barang : MonoBehaviour {
         }
     }
 
-    IEnumerator StartUp(float aa)
+    IEnumerator StartUp(float second)
     {
         gameObject.GetComponent<Text>().text = "Barangan";
-        yield return new WaitForSeconds(aa);
+        yield return new WaitForSeconds(second);
         AudioSource.PlayClipAtPoint(counting, transform.position);
         // Five-second countdown after the title delay; input stays off until it ends.
         for (int i = 5; i > 0; i--)
@@ -402,10 +402,10 @@ public class Barang : MonoBehaviour {
         GameObject.Find("Time").GetComponent<Image>().enabled = true;
         // The first item also goes through NewNumber so it is marked used and never repeats.
         firstInd = NewNumber(mly.Count - 1);
-        GameObject baju = GameObject.Find("GameObject");
-        SpriteRenderer aa2 = baju.GetComponent<SpriteRenderer>();
+        GameObject go = GameObject.Find("GameObject");
+        SpriteRenderer renderer = go.GetComponent<SpriteRenderer>();
         Sprite sprite = new Sprite();
-        aa2.sprite = sprite;
+        renderer.sprite = sprite;
         gameObject.GetComponent<Text>().text = "" + mly[firstInd];
         simpan = firstInd;
        

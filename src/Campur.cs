@@ -293,13 +293,13 @@ public class Campur : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Waits aa seconds on the category title, then counts down 5..1, one second each. Only after
+	/// Waits the given seconds on the category title, then counts down 5..1, one second each. Only after
 	/// that does it enable the timer and input.
 	/// </summary>
-	private IEnumerator StartUp (float aa) {
+	private IEnumerator StartUp (float second) {
 
 		gameObject.GetComponent<Text> ().text = "Gambar";
-		yield return new WaitForSeconds (aa);
+		yield return new WaitForSeconds (second);
 		AudioSource.PlayClipAtPoint(counting, transform.position);
 		for (int i = 5; i > 0; i--) {
 			

@@ -243,13 +243,13 @@ public class Cultural : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Shows the category title for aa seconds, then a 5-second countdown before enabling the timer
+	/// Shows the category title for the given seconds, then a 5-second countdown before enabling the timer
 	/// and input.
 	/// </summary>
-	private IEnumerator StartUp (float aa) {
+	private IEnumerator StartUp (float second) {
 		
 		gameObject.GetComponent<Text> ().text = "Kebudayaan";
-		yield return new WaitForSeconds (aa);
+		yield return new WaitForSeconds (second);
 		AudioSource.PlayClipAtPoint(counting, transform.position);
 		for (int i = 5; i > 0; i--) {
 			gameObject.GetComponent<Text> ().text = "Bersedia\n" + i;

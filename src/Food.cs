@@ -246,12 +246,12 @@ public class Food : MonoBehaviour {
 	}
 
 		
-IEnumerator StartUp(float aa) {
+IEnumerator StartUp(float second) {
 	gameObject.GetComponent<UnityEngine.UI.Text>().text = "Makanan &\nBuah-buahan";
 	
-	yield return new WaitForSeconds(aa);
+	yield return new WaitForSeconds(second);
 	AudioSource.PlayClipAtPoint(counting, transform.position);
-	// Counts down from 5 to 1, one second per step, after the title shows for aa seconds.
+	// Counts down from 5 to 1, one second per step, after the title shows for the given seconds.
 	for(int j=5;j>0;j--){
 		gameObject.GetComponent<UnityEngine.UI.Text>().text = "Bersedia\n"+j;
 		yield return new WaitForSeconds(1f);

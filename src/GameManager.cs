@@ -328,21 +328,21 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	private int NewNumber(int r)
 	{
-      int a = -1;
-      while( a == -1 && countAll!=r+1 )
+      int number = -1;
+      while( number == -1 && countAll!=r+1 )
       {
       	// The int overload of Random.Range excludes its upper bound, so r+1 lets r itself be
       	// drawn.
-      	a = Random.Range(0, r+1);
+      	number = Random.Range(0, r+1);
 
-      	if( !randList.Contains(a) ) { randList.Add(a); countAll++; }
-      	else { a = -1; }
+      	if( !randList.Contains(number) ) { randList.Add(number); countAll++; }
+      	else { number = -1; }
       } 
 
       
 
 
-      return a;
+      return number;
 	}
 
   public void returnToCategory()

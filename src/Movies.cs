@@ -229,12 +229,12 @@ public class Movies : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Shows the label for aa seconds, then counts down 5 to 1 at one second each. With 1.5 the
+    /// Shows the label for the given seconds, then counts down 5 to 1 at one second each. With 1.5 the
     /// first title appears after 6.5 seconds, and only then are the timer and input enabled.
     /// </summary>
-    IEnumerator StartUp(float aa) {
+    IEnumerator StartUp(float second) {
         this.gameObject.GetComponent<Text>().text = "Filem";
-        yield return new WaitForSeconds(aa);
+        yield return new WaitForSeconds(second);
         AudioSource.PlayClipAtPoint(counting, this.transform.position);
         for (int i = 5; i > 0; i--) {
             this.gameObject.GetComponent<Text>().text = "Bersedia\n" + i;

@@ -332,10 +332,10 @@ public class Sport : MonoBehaviour {
         }
     }
 
-    IEnumerator StartUp(float aa)
+    IEnumerator StartUp(float second)
     {
         GetComponent<Text>().text = "Sukan";
-        yield return new WaitForSeconds(aa);
+        yield return new WaitForSeconds(second);
         AudioSource.PlayClipAtPoint(counting, transform.position);
         for(int i = 5; i > 0; i--)
         { 
@@ -350,10 +350,10 @@ public class Sport : MonoBehaviour {
 
         //new word
         firstInd = NewNumber(mly.Count - 1);
-        GameObject go4 = GameObject.Find("GameObject");
-        SpriteRenderer renderer4 = go4.GetComponent<SpriteRenderer>();
+        GameObject go = GameObject.Find("GameObject");
+        SpriteRenderer renderer = go.GetComponent<SpriteRenderer>();
         Sprite sprite = new Sprite();
-        renderer4.sprite = sprite;
+        renderer.sprite = sprite;
         GetComponent<Text>().text = "" + mly[firstInd]; //apply the word to the text
         simpan = firstInd;
     }

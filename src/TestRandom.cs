@@ -4,12 +4,12 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 
 /// <summary>
-/// Test round over the short list in a; shows one entry at a time until the timer runs out or every
-/// entry has been shown.
+/// Test round over the short list in wordList; shows one entry at a time until the timer runs out or
+/// every entry has been shown.
 /// </summary>
 public class TestRandom : MonoBehaviour {
 
-	public static ArrayList a = new ArrayList() { "ha'ha", "he'he", "huh'u", "hihi", "hoho" };
+	public static ArrayList wordList = new ArrayList() { "ha'ha", "he'he", "huh'u", "hihi", "hoho" };
 	/// <summary>
 	/// Static, so Start clears it; otherwise earlier visits' indices stay drawn.
 	/// </summary>
@@ -83,9 +83,9 @@ public class TestRandom : MonoBehaviour {
 		canTap = false;
 		yield return new WaitForSeconds (1);
 		canTap = true;
-		temp = NewNumber (a.Count-1);
+		temp = NewNumber (wordList.Count-1);
 		if (temp != -1) {
-			this.gameObject.GetComponent<TextMesh> ().text = string.Empty + a [temp];
+			this.gameObject.GetComponent<TextMesh> ().text = string.Empty + wordList [temp];
 		}
 		if (temp == -1) {
 			this.gameObject.GetComponent<TextMesh> ().text = "Completed all!";
@@ -98,9 +98,9 @@ public class TestRandom : MonoBehaviour {
 		canTap = false;
 		yield return new WaitForSeconds (1);
 		canTap = true;
-		temp = NewNumber (a.Count-1);
+		temp = NewNumber (wordList.Count-1);
 		if (temp != -1) {
-			this.gameObject.GetComponent<TextMesh> ().text = string.Empty + a [temp];
+			this.gameObject.GetComponent<TextMesh> ().text = string.Empty + wordList [temp];
 		}
 		if (temp == -1) {
 			this.gameObject.GetComponent<TextMesh> ().text = "Completed all!";
@@ -110,19 +110,19 @@ public class TestRandom : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Shows the category for aa seconds, then counts down 2 and 1 before enabling the timer and
+	/// Shows the category for the given seconds, then counts down 2 and 1 before enabling the timer and
 	/// showing the first entry.
 	/// </summary>
-	IEnumerator StartUp(float aa){
+	IEnumerator StartUp(float second){
 		this.gameObject.GetComponent<TextMesh> ().text = "Category:\n Random";
-		yield return new WaitForSeconds (aa);
+		yield return new WaitForSeconds (second);
 		for (int i = 2; i >0; i--) {
 			this.gameObject.GetComponent<TextMesh> ().text = "Game will start in " + i;
 			yield return new WaitForSeconds (1);
 		}
 		timeM.enabled = true;
-		firstInd = NewNumber (a.Count-1);
-		this.gameObject.GetComponent<TextMesh> ().text = string.Empty + a [firstInd];
+		firstInd = NewNumber (wordList.Count-1);
+		this.gameObject.GetComponent<TextMesh> ().text = string.Empty + wordList [firstInd];
 	}
 
 	/// <summary>

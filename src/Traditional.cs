@@ -254,12 +254,12 @@ public class Traditional : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Shows the title for aa seconds, counts down from 5 to 1, then enables the timer and input
+	/// Shows the title for the given seconds, counts down from 5 to 1, then enables the timer and input
 	/// and shows the first name.
 	/// </summary>
-	IEnumerator StartUp(float aa){
+	IEnumerator StartUp(float second){
 		this.gameObject.GetComponent<Text> ().text = "Permainan\nTradisional &\nDalaman";
-		yield return new WaitForSeconds (aa);
+		yield return new WaitForSeconds (second);
 		AudioSource.PlayClipAtPoint(counting, transform.position);
 		for (int i = 5; i >0; i--) {
 			this.gameObject.GetComponent<Text> ().text = "Bersedia\n"+i;

@@ -40,12 +40,12 @@ public class SceneTests
         string[] s = Game.Play("scene TestRandom\nwait 5.1\nbutton Fire1\nwait 1.1\nbutton Fire2\nwait 1.1\nwait 15\n"
             + "scene TestRandom\nwait 5.1\n" + Game.Repeat("button Fire1\nwait 1.1\n", 5));
         Assert.Equal("Category:\n Random", Game.Text(s[1], "TestRandom"));
-        Assert.True(Game.Holds(TestRandom.a, Game.Text(s[2], "TestRandom")));
+        Assert.True(Game.Holds(TestRandom.wordList, Game.Text(s[2], "TestRandom")));
         Assert.Equal("Correct!", Game.Text(s[3], "TestRandom"));
-        Assert.True(Game.Holds(TestRandom.a, Game.Text(s[4], "TestRandom")));
+        Assert.True(Game.Holds(TestRandom.wordList, Game.Text(s[4], "TestRandom")));
         Assert.Equal("Pass", Game.Text(s[5], "TestRandom"));
         Assert.Equal("Time's up!", Game.Text(s[7], "TestRandom"));
-        Assert.True(Game.Holds(TestRandom.a, Game.Text(s[9], "TestRandom")));
+        Assert.True(Game.Holds(TestRandom.wordList, Game.Text(s[9], "TestRandom")));
         Assert.Equal("Completed all!", Game.Text(s.Last(), "TestRandom"));
     }
 
