@@ -98,8 +98,8 @@ public class SaveWord : MonoBehaviour
             GameObject obj = Instantiate(buttonWord, Vector3.zero, Quaternion.identity);
             obj.transform.SetParent(buttonWordParent.transform);
 
-            GameObject temp = obj.transform.Find("TextWord").gameObject;
-            temp.GetComponent<Text>().text = words[k];
+            GameObject textWord = obj.transform.Find("TextWord").gameObject;
+            textWord.GetComponent<Text>().text = words[k];
             obj.GetComponent<RectTransform>().sizeDelta = buttonWord.GetComponent<RectTransform>().sizeDelta;
             obj.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
             // Rows overlap by 6 units: with a row height of 50, row 2 sits at y = -88.
@@ -107,8 +107,7 @@ public class SaveWord : MonoBehaviour
             obj.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, -y);
 
             Button entryButton = obj.GetComponent<Button>();
-            GameObject tempButton = obj.transform.Find("TextWord").gameObject;
-            string textButton = tempButton.GetComponent<Text>().text;
+            string textButton = textWord.GetComponent<Text>().text;
             // Copies k so each listener keeps its own index instead of the final loop value.
             int ind = k;
             // Tapping a row removes it and puts the word back into the input field so it can be

@@ -31,8 +31,7 @@ public class TestDP : MonoBehaviour {
 
         if (endPosition != Vector2.zero)
         {
-            float yy = endPosition.y;
-            if (yy < -1)
+            if (endPosition.y < -1)
             {
                 // Starts a new coroutine every frame while the condition holds, until the scene
                 // loads.

@@ -118,9 +118,7 @@ public class score : MonoBehaviour
         // Category index 1 uses pictures, so only a count of the images is shown.
         if (Category.categoryIndex == 1)
         {
-            int i = GameManager.correctSpriteList.Count;
-            string temp = i.ToString() + " Gambar";
-            correctListString = temp;
+            correctListString = GameManager.correctSpriteList.Count.ToString() + " Gambar";
         }
         else
         {
@@ -138,9 +136,7 @@ public class score : MonoBehaviour
     {
         if (Category.categoryIndex == 1)
         {
-            int i = GameManager.wrongSpriteList.Count;
-            string temp = i.ToString() + " Gambar";
-            wrongListString = temp;
+            wrongListString = GameManager.wrongSpriteList.Count.ToString() + " Gambar";
         }
         else
         {
