@@ -143,7 +143,7 @@ public class Campur : MonoBehaviour {
 	/// </summary>
 	void Start() {
 
-		// -1 is Unity's SleepTimeout.NeverSleep, which keeps the screen on during the countdown.
+		// SleepTimeout.NeverSleep keeps the screen on during the countdown.
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 		timeM = GameObject.Find("TimeText").GetComponent<TimeManager>();

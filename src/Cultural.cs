@@ -106,7 +106,7 @@ public class Cultural : MonoBehaviour {
 	/// </summary>
 	void Start() {
 		
-		// -1 is SleepTimeout.NeverSleep, which keeps the screen awake.
+		// SleepTimeout.NeverSleep keeps the screen awake.
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 		timeM = GameObject.Find("TimeText").GetComponent<TimeManager>();
